@@ -491,6 +491,15 @@ namespace Infragistics.Win.UltraWinSchedule
             }
         }
 
+		/// <summary>
+		/// Returns true if Locked property should be saved persisted.
+		/// </summary>
+		/// <returns>True if Locked property should be saved persisted.</returns>
+		protected bool ShouldSerializeLocked( )
+		{
+			return this.locked != lockedDefault;
+		}
+
 		[ EditorBrowsableAttribute(EditorBrowsableState.Advanced) ]
 		public void ResetLocked()
 		{
