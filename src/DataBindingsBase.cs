@@ -347,9 +347,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			for ( int i = 0; i < names.Length; i++ )
 			{
 				object value = values[ i ];
-				if ( value is DateTime )
-					value = XmlConvert.ToString( (DateTime)value, universalTime
-						? XmlDateTimeSerializationMode.Utc : XmlDateTimeSerializationMode.Local );
+				if ( value is DateTime && universalTime )
+					value = XmlConvert.ToString( ( (DateTime)value ).ToUniversalTime( ), XmlDateTimeSerializationMode.Utc );
+				else if ( value is DateTime )
+					value = XmlConvert.ToString( (DateTime)value, XmlDateTimeSerializationMode.Local );
 
 				if ( null != value )
 					writer.WriteAttributeString( names[ i ], Convert.ToString( value, CultureInfo.InvariantCulture ) );
