@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.ComponentModel.Design.Serialization;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using Infragistics.Win;
@@ -100,6 +101,8 @@ namespace UltraWinSchedule.Tests
 			Assert.Contains( "<Locked>true</Locked>", text );
 			Assert.Contains( "<Date xsi:type=\"xsd:dateTime\">2026-05-01T00:00:00", text );
 
+			Assert.Equal( typeof( Note ), new Infragistics.Win.UltraWinSchedule.Serialization.Binder( ).BindToType(
+				"UltraWinSchedule, Version=9.9.9.9", typeof( Note ).FullName ) );
 			Assert.Null( Note.FromBytes( new byte[] { 1, 2, 3, 4 } ) );
 			Assert.Null( Note.FromXML( new MemoryStream( new byte[] { 60, 120 } ) ) );
 		}
@@ -114,6 +117,11 @@ namespace UltraWinSchedule.Tests
 			InstanceDescriptor descriptor = (InstanceDescriptor)converter.ConvertTo( note, typeof( InstanceDescriptor ) );
 			Note made = (Note)descriptor.Invoke( );
 			Assert.Equal( new DateTime( 2026, 7, 8 ), made.Date );
+
+			PropertyDescriptorCollection properties = TypeDescriptor.GetProperties( typeof( AppointmentsDataBinding ) );
+			Assert.Equal( "Data", properties[ "SubjectMember" ].Category );
+			Assert.Equal( Infragistics.Shared.SR.GetString( "LD_AppointmentsDataBinding_P_SubjectMember" ), properties[ "SubjectMember" ].Description );
+			Assert.Equal( "en-GB", ( (CultureInfo)properties[ "DateTimeFormatInfo" ].Converter.ConvertFrom( "en-GB" ) ).Name );
 		}
 
 		private class EditorOwner : IEmbeddableEditorOwner
