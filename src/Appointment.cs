@@ -320,6 +320,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( dropOwner )
 				this.owner = null;
 
+			string previousOwnerKey = this.ownerKey;
+
 			Hashtable payload = DataBindingsBase.ReadPayload(
 				binding.ReadMember<string>( row, (int)AppointmentsDataBindingPropertyId.AllPropertiesMember, null ) );
 			bool hasDates = null != payload && payload.ContainsKey( "StartDateTime" ) && payload.ContainsKey( "EndDateTime" );
@@ -344,12 +346,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.reminderUnits = binding.ReadMember( row, (int)AppointmentsDataBindingPropertyId.ReminderUnitsMember, this.reminderUnits );
 			this.dataKey = binding.ReadMember( row, (int)AppointmentsDataBindingPropertyId.DataKeyMember, this.dataKey );
 
-			string ownerKey = binding.ReadMember( row, (int)AppointmentsDataBindingPropertyId.OwnerKeyMember, this.ownerKey );
-			if ( ownerKey != this.ownerKey )
-			{
-				this.ownerKey = ownerKey;
+			this.ownerKey = binding.ReadMember( row, (int)AppointmentsDataBindingPropertyId.OwnerKeyMember, this.ownerKey );
+			if ( this.ownerKey != previousOwnerKey )
 				this.owner = null;
-			}
 
 			return !checkValidity || hasDates || ( hasStart && hasEnd );
 		}

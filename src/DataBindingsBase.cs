@@ -196,7 +196,17 @@ namespace Infragistics.Win.UltraWinSchedule
 				return;
 
 			if ( wire )
+			{
 				bindingList.ListChanged += new ListChangedEventHandler( this.OnListChanged );
+
+				// A write made while unwired may have moved its row (a sorted view): its item takes the row's index again.
+				//
+				foreach ( IDataBoundItem item in this.ItemList )
+				{
+					if ( item.ListIndex >= this.boundList.Count || this.boundList[ item.ListIndex ] != item.ListObject )
+						item.ListIndex = this.boundList.IndexOf( item.ListObject );
+				}
+			}
 			else
 				bindingList.ListChanged -= new ListChangedEventHandler( this.OnListChanged );
 
@@ -215,6 +225,15 @@ namespace Infragistics.Win.UltraWinSchedule
 					this.RemoveItem( e.NewIndex );
 					this.ShiftListIndices( e.NewIndex, -1 );
 					break;
+				case ListChangedType.ItemMoved:
+					// The row leaves OldIndex and takes NewIndex; the rows between shift, then it is read again.
+					//
+					int moved = this.FindItem( e.OldIndex );
+					this.ShiftListIndices( e.OldIndex + 1, -1 );
+					this.ShiftListIndices( e.NewIndex, 1 );
+					if ( moved >= 0 )
+						( (IDataBoundItem)this.ItemList[ moved ] ).ListIndex = e.NewIndex;
+					goto case ListChangedType.ItemChanged;
 				case ListChangedType.ItemChanged:
 					int index = this.FindItem( e.NewIndex );
 					if ( index < 0 )

@@ -789,7 +789,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				if ( this.LockedResolved && !this.Visible )
+				if ( !this.LockedResolved && this.Visible )
 					return true;
 
 				return false;
@@ -1555,9 +1555,12 @@ namespace Infragistics.Win.UltraWinSchedule
 					if ( value != DBNull.Value )
 					{
                         Note inflatedNotesObject = FromBytes((byte[])value);
-						this.InitializeFrom(inflatedNotesObject, true, false);
+						if ( null != inflatedNotesObject )
+						{
+							this.InitializeFrom(inflatedNotesObject, true, false);
 
-						this.usedAllProperties = true;
+							this.usedAllProperties = true;
+						}
 					}
 				}
 			}

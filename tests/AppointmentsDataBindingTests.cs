@@ -113,6 +113,7 @@ namespace UltraWinSchedule.Tests
 			AppointmentsDataBinding binding = Bind( calendarInfo, table );
 			binding.AllPropertiesMember = "All";
 			calendarInfo.Appointments[ 0 ].ReminderInterval = 15;
+			calendarInfo.Appointments[ 0 ].OwnerKey = "ann";
 			string payload = (string)table.Rows[ 0 ][ "All" ];
 			Assert.Contains( XmlUtc( start ), payload );
 
@@ -120,6 +121,12 @@ namespace UltraWinSchedule.Tests
 			other.Columns.Add( "All" );
 			other.Rows.Add( payload );
 			UltraCalendarInfo otherCalendarInfo = new UltraCalendarInfo( );
+			DataTable owners = new DataTable( );
+			owners.Columns.Add( "Key" );
+			owners.Rows.Add( "ann" );
+			owners.Rows.Add( "bob" );
+			otherCalendarInfo.DataBindingsForOwners.KeyMember = "Key";
+			otherCalendarInfo.DataBindingsForOwners.DataSource = owners;
 			otherCalendarInfo.DataBindingsForAppointments.AllPropertiesMember = "All";
 			otherCalendarInfo.DataBindingsForAppointments.DataSource = other;
 
@@ -128,6 +135,12 @@ namespace UltraWinSchedule.Tests
 			Assert.Equal( start.AddHours( 1 ), appointment.EndDateTime );
 			Assert.Equal( "Payload", appointment.Subject );
 			Assert.Equal( 15, appointment.ReminderInterval );
+
+			// A new owner key in the payload drops the owner found before.
+			//
+			Assert.Equal( "ann", appointment.Owner.Key );
+			other.Rows[ 0 ][ "All" ] = payload.Replace( "OwnerKey=\"ann\"", "OwnerKey=\"bob\"" );
+			Assert.Equal( "bob", appointment.Owner.Key );
 		}
 
 		private static string XmlUtc( DateTime local )

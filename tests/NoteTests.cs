@@ -162,6 +162,9 @@ namespace UltraWinSchedule.Tests
 			Assert.Equal( AppearancePropFlags.ForeColor, requested );
 
 			ISelectableItem item = note;
+			Assert.False( item.IsSelectable );
+			note.Locked = false;
+			Assert.True( item.IsSelectable );
 			Assert.False( item.IsSelected );
 			note.Selected = true;
 			Assert.True( item.IsSelected );

@@ -95,6 +95,19 @@ namespace UltraWinSchedule.Tests
 			Assert.Equal( "Object", calendarInfo.Notes[ 0 ].Description );
 			calendarInfo.Notes[ 0 ].Description = "Object changed";
 			Assert.Equal( "Object changed", rows[ 0 ].Description );
+
+			// Edits of a row and of a note move them in a sorted view; the note follows its row.
+			//
+			DataTable table = NotesTable( );
+			calendarInfo = new UltraCalendarInfo( );
+			Bind( calendarInfo, new DataView( table ) { Sort = "Description" } );
+			table.Rows[ 0 ][ "Description" ] = "Zeta";
+			Note moved = calendarInfo.Notes.Cast<Note>( ).Single( note => note.Description == "Zeta" );
+			Assert.Equal( 1, moved.BindingListIndex );
+			moved.Description = "Alpha";
+			table.Rows[ 1 ].Delete( );
+			Assert.Same( moved, Assert.Single( calendarInfo.Notes.Cast<Note>( ) ) );
+			Assert.Equal( 0, moved.BindingListIndex );
 		}
 
 		public class NoteRow
@@ -158,6 +171,11 @@ namespace UltraWinSchedule.Tests
 			Assert.Equal( new DateTime( 2026, 2, 1 ), made.Date );
 			Assert.Equal( "First", made.Description );
 			Assert.Equal( "ann", made.OwnerKey );
+
+			// A payload that can't be read leaves the note to its members.
+			//
+			table.Rows.Add( new DateTime( 2026, 2, 3 ), "Unreadable", "bob", 3, new byte[] { 1, 2, 3 } );
+			Assert.Equal( "Unreadable", calendarInfo.Notes[ 2 ].Description );
 		}
 
 		[Fact]
