@@ -542,8 +542,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <returns>True if Visible property should be saved persisted.</returns>
 		protected bool ShouldSerializeVisible( )
 		{
-			bool __defaultVal = true;
-			return this.visible != __defaultVal;
+			return this.visible != visibleDefault;
 		}
 
 		[ EditorBrowsableAttribute(EditorBrowsableState.Advanced) ]
@@ -1097,8 +1096,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( null != this.owner )
 					return this.owner.Key;
 				
-				string k = null == this.ownerKey ? string.Empty : this.ownerKey;
-				return k;
+				return null == this.ownerKey ? string.Empty : this.ownerKey;
 			}
 			set
 			{
