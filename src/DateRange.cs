@@ -145,16 +145,10 @@ namespace Infragistics.Win.UltraWinSchedule
 				
 					DateTime date = this.startDate;
 
-					try
+					for ( ; date <= this.endDate; date = date.AddDays( 1 ) )
 					{
-						for ( ; date <= this.endDate; date = date.AddDays( 1 ) )
-						{
-							if ( this.CalendarInfo.IsDateSelectable( date ) )
-								days.Add( this.owningCalendarInfo.GetDay( date, true ) );
-						}
-					}
-					finally
-					{
+						if ( this.CalendarInfo.IsDateSelectable( date ) )
+							days.Add( this.owningCalendarInfo.GetDay( date, true ) );
 					}
 
 					this.NotifyPropChange( PropertyIds.SelectedDays );
@@ -182,7 +176,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		#endregion // Methods
 
-		#region UltraCalendarInfo
+		#region CalendarInfo
 
 		/// <summary>
 		/// Returns the owning CalendarInfo object.
