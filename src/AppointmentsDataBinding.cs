@@ -553,7 +553,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		#endregion
 
-		#region DataFormatInfo Property
+		#region DateTimeFormatInfo Property
 
         /// <summary>
         /// Determines whether to serialize the <see cref="DateTimeFormatInfo"/> property.
@@ -594,7 +594,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
 			}
 		}
-		#endregion // IFormatProvider
+		#endregion // DateTimeFormatInfo Property
 
 		#region ShouldSerialize
 
